@@ -1,0 +1,11 @@
+namespace TALDAREN.Controls
+{
+	/// <summary>
+	/// Direction of column sorting
+	/// </summary>
+	internal enum Direction
+	{
+		Forward,
+		Reverse,
+	}
+}

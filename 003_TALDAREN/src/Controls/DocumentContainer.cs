@@ -1,0 +1,9 @@
+using System;
+
+namespace TALDAREN.Controls
+{
+	/// <summary>
+	/// Delegate
+	/// </summary>
+	public delegate void OnHeaderRClickDelegate(NMHDR Nmh);
+}
