@@ -113,7 +113,7 @@ namespace TALDAREN.Sinks
 
                     string codeBase = CurAssemblyName.CodeBase;
                     sExePath = Path.GetDirectoryName( codeBase );
-                    sExePath = sExePath.Replace( @"file:\", "" );
+                    sExePath = sExePath.Replace( @"file:\", "" ).Replace( "file:", "" );
                 }                
                 catch( Exception )
                 {

@@ -162,7 +162,7 @@ namespace TALDAREN.XEFilterMan
                     AssemblyName = AssemblyInfo.GetName();
                     string sDir = AssemblyName.CodeBase;
                     sPath = Path.GetDirectoryName(sDir);
-                    sPath = sPath.Replace("file:\\", "");
+                    sPath = sPath.Replace("file:\\", "").Replace("file:", "");
                 }
                 catch (Exception)
                 {
@@ -226,7 +226,7 @@ namespace TALDAREN.XEFilterMan
         {
             m_bLoading = true;
             SplashScreen.SetStatus("Initializing...");
-            Thread.Sleep(m_FSet.Limit(XEFFeature.XEF_FULL_VERSION_SPLASH_DELAY));
+            Thread.Sleep(m_FSet.Limit(XEFFeature.FS_SPLASH_INITSLEEP));
 
             pnlInfoBand.Visible = false;
             try
@@ -256,6 +256,7 @@ namespace TALDAREN.XEFilterMan
                 BlackListPage_Load();
                 OptionsPage_Load();
                 LicensePage_Load();
+                ConfigureTimer();
 
                 CloseSplashScreen(500);
 
@@ -277,13 +278,13 @@ namespace TALDAREN.XEFilterMan
             String sURL;
 
             // STEP 1 get the posting URL to log admin timing
-            sURL = m_FSet.Value(XEFFeature.XEF_FILTERMAN_TIMING_POST_URL);
+            sURL = m_FSet.Value(XEFFeature.FS_DURATION_URLFMT);
             SponsorWdw.SetTimingPostURL(sURL);
 
             // STEP 2 download (or load existing copy of) config file
-            String sLocalCacheFName = m_FSet.Value(XEFFeature.XEF_FILTERMAN_CONFIG_CACHE_NAME);
+            String sLocalCacheFName = m_FSet.Value(XEFFeature.FS_DEFAULT_ADFILE);
             String sLocalCacheFilePath = BuildPath(sLocalCacheFName);
-            sURL = m_FSet.Value(XEFFeature.XEF_FILTERMAN_CONFIG_URL);
+            sURL = m_FSet.Value(XEFFeature.FS_VERSIONINFO_URL);
             SponsorWdw.LoadConfigURL(sURL, m_xefConfig.RegisteredEmail, sLocalCacheFilePath);
         } // LoadSponsorWdw
 
@@ -313,7 +314,7 @@ namespace TALDAREN.XEFilterMan
                     SaveAllChanges();
                 }
             }
-            OpenSplashScreen(m_FSet.Limit(XEFFeature.XEF_FULL_VERSION_TERM_DELAY), "Thank you for using XE-Filter!");
+            OpenSplashScreen(m_FSet.Limit(XEFFeature.FS_SPLASH_CLOSINGSLEEP), "Thank you for using XE-Filter!");
 
             if (m_FSet.IsFree)
             {
@@ -322,7 +323,7 @@ namespace TALDAREN.XEFilterMan
 
             Hide();
 
-            CloseSplashScreen(m_FSet.Limit(XEFFeature.XEF_FULL_VERSION_TERM_DELAY) / 2);
+            CloseSplashScreen(m_FSet.Limit(XEFFeature.FS_SPLASH_CLOSINGSLEEP) / 2);
         } // MainForm_FormClosing
 
         private void OpenSplashScreen(int iDelay, String sStatus)
@@ -408,7 +409,7 @@ namespace TALDAREN.XEFilterMan
                 TALDARENVersionInfo info = SponsorWdw.m_TALDARENVerInfo;
                 if (info.m_iStatus == 0)
                 {
-                    String sCurVer = FileSystem.AppVersionString(XEFMAN_EXE_FNAME);
+                    String sCurVer = FileHelper.GetVersionString(BuildPath(XEFMAN_EXE_FNAME));
                     if (info.IsNewerThan(sCurVer) && ((null != info.m_sDownloadURL) && (info.m_sDownloadURL != "")) && DTHelper.IsEarlierThanToday(m_xefConfig.LastVerCheckDisplayed))
                     {
                         String sText = String.Format("The current version of XE-Filter is {0}.\nA newer version ({1}) was found on TALDAREN' website.\n\nWould you like to close XE-Filter Manager and download it now?", sCurVer, info.m_sVersion);
@@ -437,7 +438,7 @@ namespace TALDAREN.XEFilterMan
             Result = DialogResult.No;
             TALDARENVersionInfo info = SponsorWdw.m_TALDARENVerInfo;
             bool bHasBeenDone = DTHelper.IsEarlierThanToday(m_xefConfig.LastAnnounceDisplayed);
-            if ((info.m_iStatus == TALDARENConsts.NO_ERRORS) && bHasBeenDone)
+            if ((info.m_iStatus == TALDARENVersionInfo.CMSVER_SUCCESS) && bHasBeenDone)
             {
                 int iURLindex = -1;
                 if (info.NewerAnnouncementExists(m_xefConfig.LastAnnounceDate, ref iURLindex))
@@ -542,19 +543,19 @@ namespace TALDAREN.XEFilterMan
 
         void linkText_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            String sURL = m_FSet.Value(XEFFeature.XEF_PURCHASE_ONLINE_URL);
+            String sURL = m_FSet.Value(XEFFeature.FS_BUYNOW_URL);
             WindowsHelper.ShowHelpURL(sURL);
         } // linkText_LinkClicked
 
         private void menuHelpHowTo_Click(object sender, EventArgs e)
         {
-            String sURL = m_FSet.Value(XEFFeature.FILTERMAN_HOWTO_HTML_DOC_URL);
+            String sURL = m_FSet.Value(XEFFeature.FS_HOWTO_URL);
             WindowsHelper.ShowHelpURL(sURL);
         } // menuHelpHowTo_Click
 
         private void menuHelpHome_Click(object sender, EventArgs e)
         {
-            String sURL = m_FSet.Value(XEFFeature.FILTERMAN_HOME_URL);
+            String sURL = m_FSet.Value(XEFFeature.FS_HOME_URL);
             WindowsHelper.ShowHelpURL(sURL);
         } // menuHelpHome_Click
 
@@ -565,39 +566,39 @@ namespace TALDAREN.XEFilterMan
 
         private void menuHelpUpgrade_Click(object sender, EventArgs e)
         {
-            String sURL = m_FSet.Value(XEFFeature.FILTERMAN_UPGRADE_URL);
+            String sURL = m_FSet.Value(XEFFeature.FS_UPGRADE_URL);
             WindowsHelper.ShowHelpURL(sURL);
         } // menuHelpUpgrade_Click
 
         private void menuHelpContactSupport_Click(object sender, EventArgs e)
         {
-            String sURL = m_FSet.Value(XEFFeature.FILTERMAN_SUPPORT_URL);
+            String sURL = m_FSet.Value(XEFFeature.FS_SUPPORT_URL);
             WindowsHelper.ShowHelpURL(sURL);
         } // menuHelpContactSupport_Click
 
         private void menuHelpChkForUpdates_Click(object sender, EventArgs e)
         {
-            String sVer = FileSystem.AppVersionString(XEFMAN_EXE_FNAME);
-            String sSec = m_FSet.Value(XEFFeature.FILTERMAN_CHECK_FOR_UPDATES_URL);
+            String sVer = FileHelper.GetVersionString(BuildPath(XEFMAN_EXE_FNAME));
+            String sSec = m_FSet.Value(XEFFeature.FS_UPDATES_URLTPL);
             String sURL = String.Format(sSec, sVer);
             WindowsHelper.ShowHelpURL(sURL);
         } // menuHelpChkForUpdates_Click
 
         private void menuHelpViewLicense_Click(object sender, EventArgs e)
         {
-            String sURL = m_FSet.Value(XEFFeature.FILTERMAN_LICENSE_URL);
+            String sURL = m_FSet.Value(XEFFeature.FS_LICENSE_URL);
             WindowsHelper.ShowHelpURL(sURL);
         } // menuHelpViewLicense_Click
 
         private void menuHelpViewSponsors_Click(object sender, EventArgs e)
         {
-            String sURL = m_FSet.Value(XEFFeature.FILTERMAN_SPONSORS_LIST_URL);
+            String sURL = m_FSet.Value(XEFFeature.FS_SPONSORS_URL);
             WindowsHelper.ShowHelpURL(sURL);
         } // menuHelpViewSponsors_Click
 
         private void menuHelpSubmitComments_Click(object sender, EventArgs e)
         {
-            String sURL = m_FSet.Value(XEFFeature.FILTERMAN_SUBMIT_FEEDBACK_URL);
+            String sURL = m_FSet.Value(XEFFeature.FS_COMMENTS_URL);
             WindowsHelper.ShowHelpURL(sURL);
         } // menuHelpSubmitComments_Click
         
@@ -853,7 +854,7 @@ namespace TALDAREN.XEFilterMan
         private Boolean WebPostActivation(String sRegEmail)
         {
             Boolean bActivated = false;
-            String sSec = m_FSet.Value(XEFFeature.XEF_ACTIVATE_RECORD_URL);
+            String sSec = m_FSet.Value(XEFFeature.FS_ACTIVATE_URLFMT);
             String sURL = String.Format(sSec, sRegEmail);
             WebResponse response = WebHelper.Post(sURL, 5000); // 5 seconds
             if (response != null)

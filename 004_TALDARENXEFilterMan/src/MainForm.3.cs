@@ -343,6 +343,7 @@ namespace TALDAREN.XEFilterMan
 
                 m_xefConfig.DebugTrace = m_cboxDebugTrace.Checked;
                 m_xefConfig.EnableEventLog = m_cBoxEnableLogging.Checked;
+                ConfigureTimer();
 
                 // Reset the changed flag
                 m_bOptionsPageChanged = false;

@@ -23,6 +23,9 @@ namespace TALDAREN.XEFilterMan
         public const string XEFMAN_EXE_FNAME = "XEFilterMan.exe";
         public const string XEFMAN_TITLE     = "XE-Filter Manager";
         public const string XEFMAN_MSGBOX_TITLE     = "XE-Filter";
+
+        // the address entries of the white and black list pages
+        public enum IPTYPE { IP_WL_SINGLE, IP_WL_RANGE, IP_BL_SINGLE, IP_BL_RANGE }
         #endregion
 
         #region STATIC MEMBERS
@@ -452,6 +455,8 @@ namespace TALDAREN.XEFilterMan
         
         private void ConfigureTimer()
         {
+            timerStatRefresh.Interval = m_xefConfig.RefreshInterval * 1000;
+            timerStatRefresh.Start();
         }
 
         private void chkExcludeInternal_CheckedChanged(object sender, EventArgs e)

@@ -3,16 +3,23 @@ using System.Collections;
 namespace TALDAREN.Utils
 {
 	/// <summary>
-	/// Summary description for IP2LComparer.
+	/// Compares IP2LInfo by start address; bDescending reverses the order.
 	/// </summary>
-	public class IP2LComparer : IComparer
+	public class IPComparer : IComparer
 	{
+		private bool	m_bDescending;
+
+		public IPComparer( bool bDescending )
+		{
+			m_bDescending	= bDescending;
+		}
+
 		// -----------------------------------------------------------------
 		// -----------------------------------------------------------------
 		int IComparer.Compare( object x, object y )
 		{
-			IP2LInfo    IPInfoX     = (IP2LInfo)x;
-			IP2LInfo    IPInfoY     = (IP2LInfo)y;
+			IP2LInfo    IPInfoX     = (IP2LInfo)( m_bDescending ? y : x );
+			IP2LInfo    IPInfoY     = (IP2LInfo)( m_bDescending ? x : y );
 
 			if( IPInfoX.m_lStartIP == IPInfoY.m_lStartIP )
 			{

@@ -1,0 +1,42 @@
+namespace TALDAREN.XEFilterMan.Properties {
+    
+    
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        internal Resources() {
+        }
+        
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("TALDAREN.XEFilterMan.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap add {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("add"))); }
+        }
+        
+        internal static global::System.Drawing.Bitmap larrow {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("larrow"))); }
+        }
+        
+        internal static global::System.Drawing.Bitmap rarrow {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("rarrow"))); }
+        }
+        
+        internal static global::System.Drawing.Bitmap XEFLogo {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("XEFLogo"))); }
+        }
+    }
+}
