@@ -8,13 +8,14 @@ namespace TALDAREN.Util
         // opens the URL in the browser
         public static void ShowHelpURL(string sURL)
         {
+            TALDARENDebug.TraceString("ShowHelpURL " + sURL);
             try
             {
                 Process.Start(sURL);
             }
             catch (Exception e)
             {
-                TALDARENDebug.TraceString("ShowHelpURL " + sURL + ": " + e.Message);
+                TALDARENDebug.TraceString("ShowHelpURL: " + e.Message);
             }
         }
     }
