@@ -377,6 +377,7 @@ namespace TALDAREN.IP
             textWriter.Close();
 
             System.IO.File.SetCreationTime( ConnLogFileName, System.DateTime.Now);
+            m_dtLogLastWriteTime = LogLastWriteTime;
 
             m_ConnLogSemaphore.Release();
             
