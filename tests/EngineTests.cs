@@ -68,6 +68,20 @@ namespace XEFilter.Tests
         }
 
         [Fact]
+        public void EventLOG_OfTwoRowsLoadsInDateOrder()
+        {
+            string sDir = TestData.NewDir();
+            File.WriteAllText(Path.Combine(sDir, "eventLOG.xml"), "<eventLOG>"
+                + "<row date=\"2026-02-01T00:00:00\" ip=\"2\" cl=\"France\" ev=\"LATER\" rem=\"\" />"
+                + "<row date=\"2026-01-01T00:00:00\" ip=\"1\" cl=\"France\" ev=\"EARLIER\" rem=\"\" /></eventLOG>");
+            IPCountry ipc = new IPCountry(sDir);
+            Assert.True(ipc.LoadEventLOG());
+            ipc.SaveEventLOG();
+            string sLog = TestData.Read(sDir, "eventLOG.xml");
+            Assert.True(sLog.IndexOf("EARLIER") < sLog.IndexOf("LATER"));
+        }
+
+        [Fact]
         public void ConnectionLog_CountsGoOnAfterRestartAndFlushEmptiesIt()
         {
             string sDir = TestData.NewDir();

@@ -118,6 +118,7 @@ namespace XEFilter.Tests
                 DataGridView banned = m.Get<DataGridView>("dgvBanned");
                 Assert.Equal(6, allowed.Rows.Count);
                 Assert.Null(Row(allowed, 0, "FR"));
+                m.Get<TabControl>("mainTabControl").SelectedIndex = 1;     // the Countries tab
 
                 Select(allowed, 1, "Germany");
                 m.Click("btnMoveToBannedList");
@@ -130,6 +131,8 @@ namespace XEFilter.Tests
                 m.Click("allowedSelectALLToolStripButton");
                 Assert.Equal(5, allowed.SelectedRows.Count);
 
+                m.Get<TabControl>("mainTabControl").SelectedIndex = 0;     // leaving it saves the banned list
+                Assert.Contains("cs=\"CN\"", TestData.Read(TestData.BinDir, "bannedCC.xml"));
                 m.Click("saveToolStripMenuItem");
                 Assert.Equal("All changes successfully saved.", m.Dialogs[0]);
             });

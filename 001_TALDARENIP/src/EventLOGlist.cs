@@ -49,6 +49,10 @@ namespace TALDAREN.IP
 		#region IComparable Members
 		public int CompareTo(object obj)
 		{
+			if (obj is EventItem)
+			{
+				return m_dtEventDate.CompareTo(((EventItem) obj).m_dtEventDate);
+			}
 			throw (new ArgumentException("object is not an EventItem"));
 		}
 		#endregion

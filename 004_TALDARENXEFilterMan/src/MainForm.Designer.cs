@@ -279,6 +279,7 @@ namespace TALDAREN.XEFilterMan
             this.mainTabControl.Size = new System.Drawing.Size(664, 310);
             this.mainTabControl.TabIndex = 0;
             this.mainTabControl.SelectedIndexChanged += new System.EventHandler(this.mainTabControl_SelectedIndexChanged);
+            this.mainTabControl.Deselecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabPageDeselecting);
             // 
             // tabPageStat
             // 

@@ -1,10 +1,10 @@
 // STAND-IN: a plain replacement for installutil, the host that runs an assembly's
 // installer classes as the setup does. Mono's installutil passes no install context,
-// so the installer would get none of its /key=value parameters. This host hands them on:
+// so the installer would get none of its /key=value parameters. This host hands them on,
+// keys without the leading '/' and values unchanged:
 //   InstallUtil [/u] /key=value ... ASSEMBLY
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration.Install;
 using System.Reflection;
@@ -15,11 +15,15 @@ class InstallUtil
     {
         bool bUninstall = false;
         string sAssembly = null;
-        List<string> parameters = new List<string>();
+        InstallContext context = new InstallContext();
         foreach (string sArg in args)
         {
             if (sArg == "/u" || sArg == "/uninstall") { bUninstall = true; }
-            else if (sArg.StartsWith("/")) { parameters.Add(sArg.Substring(1)); }
+            else if (sArg.StartsWith("/") && sArg.Contains("="))
+            {
+                int iEq = sArg.IndexOf('=');
+                context.Parameters[sArg.Substring(1, iEq - 1)] = sArg.Substring(iEq + 1);
+            }
             else { sAssembly = sArg; }
         }
         if (sAssembly == null)
@@ -34,7 +38,7 @@ class InstallUtil
             if (!t.IsSubclassOf(typeof(Installer)) || run == null || !run.RunInstaller) { continue; }
 
             Installer installer = (Installer)Activator.CreateInstance(t);
-            installer.Context = new InstallContext(null, parameters.ToArray());
+            installer.Context = context;
             Hashtable state = new Hashtable();
             try
             {

@@ -28,6 +28,7 @@ namespace TALDAREN.Controls
 				m_Fields[i].Width		= 30;
 				m_Fields[i].MaxLength	= 3;
 				m_Fields[i].TextAlign	= HorizontalAlignment.Center;
+				m_Fields[i].TabIndex	= i;
 				Controls.Add( m_Fields[i] );
 				if( i > 0 )
 				{

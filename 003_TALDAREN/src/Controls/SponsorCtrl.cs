@@ -38,7 +38,6 @@ namespace TALDAREN.Controls
 
 			m_lnkSponsor				= new LinkLabel();
 			m_lnkSponsor.Dock			= DockStyle.Fill;
-			m_lnkSponsor.TextAlign		= System.Drawing.ContentAlignment.MiddleCenter;
 			m_lnkSponsor.LinkClicked	+= new LinkLabelLinkClickedEventHandler( Sponsor_LinkClicked );
 			Controls.Add( m_lnkSponsor );
 			Size						= new System.Drawing.Size( 160, 160 );
