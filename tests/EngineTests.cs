@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using System.Xml;
 using TALDAREN.IP;
 using Xunit;
@@ -47,6 +48,7 @@ namespace XEFilter.Tests
         public void LookUp_FindsTheCountryOfARange()
         {
             IPCountry ipc = new IPCountry(TestData.NewDir());
+            Assert.True(ipc.LoadLists());                       // writes the missing connection log
             Assert.Equal("DE", ipc.LookUp(IP("5.1.255.255")).m_sCountrySHORT);
             Assert.Equal("US", ipc.LookUp(IP("8.0.0.0")).m_sCountrySHORT);
             Assert.Null(ipc.LookUp(IP("5.2.0.0")));
@@ -59,7 +61,7 @@ namespace XEFilter.Tests
         {
             string sDir = TestData.NewDir();
             IPCountry ipc = new IPCountry(sDir);
-            ipc.CheckForFiles();
+            Assert.True(ipc.CheckForFiles());
             ipc.LogEvent(IP("2.0.0.9"), "France", "DENIED", "banned country");
             ipc.SaveEventLOG();
             string sLog = TestData.Read(sDir, "eventLOG.xml");
@@ -98,6 +100,27 @@ namespace XEFilter.Tests
 
             second.FlushConnectionLog();
             Assert.DoesNotContain("<row", TestData.Read(sDir, "connectionLOG.xml"));
+            // the counts flushed stay in the archive
+            Assert.Contains("cs=\"DE\" cl=\"Germany\" ac=\"2\"", File.ReadAllText(Directory.GetFiles(sDir, "xe*.log")[0]));
+        }
+
+        [Fact]
+        public void LogSemaphores_AreReleasedAfterAFailedWriteAndSharedByAllInstances()
+        {
+            string sDir = TestData.NewDir();
+            IPCountry ipc = new IPCountry(sDir);
+            foreach (string sLog in new string[] { "connectionLOG.xml", "eventLOG.xml" })
+                Directory.CreateDirectory(Path.Combine(sDir, sLog));
+            Assert.ThrowsAny<Exception>(() => ipc.CreateDefaultConnLogFile());
+            Assert.ThrowsAny<Exception>(() => ipc.CreateDefaultEventLogFile());
+            foreach (string sLog in new string[] { "connectionLOG.xml", "eventLOG.xml" })
+                Directory.Delete(Path.Combine(sDir, sLog));
+            Assert.True(Task.Run(() => { ipc.UpdateConnectionLog(); ipc.SaveEventLOG(); }).Wait(10000));
+
+            // a new instance while another writes its log
+            Task writer = Task.Run(() => { for (int i = 0; i < 200; i++) ipc.UpdateConnectionLog(); });
+            for (int i = 0; i < 200; i++) new IPCountry(sDir);
+            writer.Wait();
         }
 
         [Fact]

@@ -108,6 +108,20 @@ namespace XEFilter.Tests
             Assert.Equal(new[] { "XE-Filter", "http://x.example" }, xml.GetNodeElementInfo("/cfg/ver", "name,url"));
             Assert.Equal(new[] { "7", "2", null }, xml.GetNodeElementAttrib("/cfg/ver", "minor,major,patch"));
             Assert.False(new XmlHelper().Load(sXml + ".missing"));
+            // an empty element does not hide the one after it
+            File.WriteAllText(sXml, "<cfg><ver><name/><url>http://x.example</url></ver></cfg>");
+            Assert.True(xml.Load(sXml));
+            Assert.Equal(new[] { "http://x.example", "" }, xml.GetNodeElementInfo("/cfg/ver", "url,name"));
+        }
+
+        [Fact]
+        public void MailHelper_ReleasesTheAttachmentAfterASendError()
+        {
+            string sFile = Path.GetTempFileName();
+            MailHelper mail = new MailHelper();
+            Assert.False(mail.MailReport("a@example.com", "b@example.com", "", "report", "body", sFile));
+            Assert.StartsWith("ERROR:", mail.m_sError);
+            File.Open(sFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
         }
 
         [Fact]

@@ -230,6 +230,11 @@ namespace XEFilter.Tests
             ManagerHarness.ResetFolder();
             new ManagerHarness(Ok).Run(m =>
             {
+                m.SetText("m_txtBoxResponse", "Go away");
+                m.SetText("m_txtBoxResponseCode", "");
+                m.Click("saveToolStripMenuItem");                          // no code: nothing is saved
+                Assert.Contains("must be a number", m.Dialogs[0]);
+                Assert.NotEqual("Go away", m.Get<XEFilterManConfig>("m_xefConfig").SMTPResponse);
                 m.SetText("m_txtBoxResponse", "Not welcome here");
                 m.SetText("m_txtBoxResponseCode", "554");
                 m.Get<NumericUpDown>("m_udRefreshInterval").Value = 2;

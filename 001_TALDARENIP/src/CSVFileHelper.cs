@@ -169,6 +169,8 @@ namespace TALDAREN.IP
 			catch ( Exception e)
 			{
 				m_sStatus = String.Format("Failed to load {0} ({1})", sPath, e.Message );
+				if ( m_SR != null)
+					m_SR.Close();
 				throw;
 			}
 			return iLinesProcessed;

@@ -74,9 +74,9 @@ namespace TALDAREN.IP
 
         private DateTime m_dtEventLOGLastWrite;
 
-        private static System.Threading.Semaphore m_ConnLogSemaphore;
+        private static System.Threading.Semaphore m_ConnLogSemaphore = new System.Threading.Semaphore( 1, 1);
 
-        private static System.Threading.Semaphore m_EventLogSemaphore;
+        private static System.Threading.Semaphore m_EventLogSemaphore = new System.Threading.Semaphore( 1, 1);
 
         #endregion
 
@@ -264,9 +264,10 @@ namespace TALDAREN.IP
                     if ( System.IO.File.Exists( this.WhiteListIPFileName))
                     {
                         XmlSerializer serializer = new XmlSerializer( typeof(whiteListIPList));
-                        TextReader textReader = new StreamReader( this.WhiteListIPFileName);
-                        m_WhiteListIPList = ( whiteListIPList)serializer.Deserialize( textReader);
-                        textReader.Close();
+                        using( TextReader textReader = new StreamReader( this.WhiteListIPFileName))
+                        {
+                            m_WhiteListIPList = ( whiteListIPList)serializer.Deserialize( textReader);
+                        }
 
                         m_WhiteListIPList.Sort();
 
@@ -312,9 +313,10 @@ namespace TALDAREN.IP
                     if ( System.IO.File.Exists( this.BlackListIPFileName))
                     {
                         XmlSerializer serializer = new XmlSerializer( typeof(blackListIPList));
-                        TextReader textReader = new StreamReader( this.BlackListIPFileName);
-                        m_BlackListIPList = ( blackListIPList)serializer.Deserialize( textReader);
-                        textReader.Close();
+                        using( TextReader textReader = new StreamReader( this.BlackListIPFileName))
+                        {
+                            m_BlackListIPList = ( blackListIPList)serializer.Deserialize( textReader);
+                        }
 
                         m_BlackListIPList.Sort();
                         
@@ -344,22 +346,27 @@ namespace TALDAREN.IP
         {
             m_ConnLogSemaphore.WaitOne();
 
-            if( System.IO.File.Exists( ConnLogFileName))
+            try
             {
-                string sLogArchiveName = CreateLogArchiveName();
-                if( System.IO.File.Exists( sLogArchiveName))
+                if( System.IO.File.Exists( ConnLogFileName))
                 {
-                    System.IO.File.Delete( sLogArchiveName);
-                }                 
-                try
-                {
-                    System.Threading.Thread.Sleep(1000);
-                    System.IO.File.Move( ConnLogFileName, sLogArchiveName);
+                    string sLogArchiveName = CreateLogArchiveName();
+                    if( System.IO.File.Exists( sLogArchiveName))
+                    {
+                        System.IO.File.Delete( sLogArchiveName);
+                    }                 
+                    try
+                    {
+                        System.Threading.Thread.Sleep(1000);
+                        System.IO.File.Move( ConnLogFileName, sLogArchiveName);
+                    }
+                    catch{}
                 }
-                catch{}
             }
-
-            m_ConnLogSemaphore.Release();
+            finally
+            {
+                m_ConnLogSemaphore.Release();
+            }
         }
 
         public bool CreateDefaultConnLogFile()
@@ -369,17 +376,24 @@ namespace TALDAREN.IP
             // Create a default xml file based on classes
             m_ConnLogSemaphore.WaitOne();
 
-            m_connectionLogList.ClearList();
+            try
+            {
+                m_connectionLogList.ClearList();
 
-            XmlSerializer serializer = new XmlSerializer( typeof( connectionLogList));
-            TextWriter textWriter = new StreamWriter( ConnLogFileName);
-            serializer.Serialize( textWriter, m_connectionLogList);
-            textWriter.Close();
+                XmlSerializer serializer = new XmlSerializer( typeof( connectionLogList));
+                using( TextWriter textWriter = new StreamWriter( ConnLogFileName))
+                {
+                    serializer.Serialize( textWriter, m_connectionLogList);
+                }
 
-            System.IO.File.SetCreationTime( ConnLogFileName, System.DateTime.Now);
-            m_dtLogLastWriteTime = LogLastWriteTime;
-
-            m_ConnLogSemaphore.Release();
+                System.IO.File.SetCreationTime( ConnLogFileName, System.DateTime.Now);
+                m_dtLogLastWriteTime = LogLastWriteTime;
+                bRet = true;
+            }
+            finally
+            {
+                m_ConnLogSemaphore.Release();
+            }
             
             return bRet;
         }
@@ -437,13 +451,13 @@ namespace TALDAREN.IP
                         // This is required to read contents written by other process
                         // NOTE: Reading and writing can occur at the same time this way.
                         XmlSerializer serializer = new XmlSerializer(typeof( connectionLogList));
-                        TextReader textReader;
                         FileStream fs= new FileStream( ConnLogFileName, FileMode.Open, FileAccess.Read,
                                                         FileShare.ReadWrite);
-                        textReader = new StreamReader( fs,
-                                                        System.Text.Encoding.UTF8);
-                        this.m_connectionLogList = (connectionLogList)serializer.Deserialize( textReader);
-                        textReader.Close();
+                        using( TextReader textReader = new StreamReader( fs,
+                                                        System.Text.Encoding.UTF8))
+                        {
+                            this.m_connectionLogList = (connectionLogList)serializer.Deserialize( textReader);
+                        }
 
                         m_dtLogLastWriteTime = lastWriteTime;
                         AddCustomLogItems();
@@ -482,6 +496,7 @@ namespace TALDAREN.IP
 
             xmlTextWriter.Flush();
             xmlTextWriter.Close();
+            bRet = true;
 
             return bRet;
         }
@@ -504,9 +519,10 @@ namespace TALDAREN.IP
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(bannedCCList));
                     
-                    TextReader textReader = new StreamReader( this.BannedCCFileName);
-                    m_bannedCCList = (bannedCCList)serializer.Deserialize( textReader);
-                    textReader.Close();
+                    using( TextReader textReader = new StreamReader( this.BannedCCFileName))
+                    {
+                        m_bannedCCList = (bannedCCList)serializer.Deserialize( textReader);
+                    }
 
                     this.m_bannedCCList.Sort();
 
@@ -534,9 +550,10 @@ namespace TALDAREN.IP
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(countryIPList));
                     
-                        TextReader textReader = new StreamReader( CountryIPFileName);
-                        m_countryIPList = (countryIPList)serializer.Deserialize( textReader);
-                        textReader.Close();
+                        using( TextReader textReader = new StreamReader( CountryIPFileName))
+                        {
+                            m_countryIPList = (countryIPList)serializer.Deserialize( textReader);
+                        }
 
                         this.m_countryIPList.Sort();
                         this.m_countryIPList.CreateUniqueCC();
@@ -559,17 +576,24 @@ namespace TALDAREN.IP
 
             // Create a default xml file based on classes
             m_EventLogSemaphore.WaitOne();
-			
-			this.m_eventLogList.ClearList();
 
-            XmlSerializer serializer = new XmlSerializer( typeof( eventLOGlist));
-            TextWriter textWriter = new StreamWriter( EventLOGFileName);
-            serializer.Serialize( textWriter, m_eventLogList);
-            textWriter.Close();
+            try
+            {
+                this.m_eventLogList.ClearList();
 
-            System.IO.File.SetCreationTime( EventLOGFileName, System.DateTime.Now);
+                XmlSerializer serializer = new XmlSerializer( typeof( eventLOGlist));
+                using( TextWriter textWriter = new StreamWriter( EventLOGFileName))
+                {
+                    serializer.Serialize( textWriter, m_eventLogList);
+                }
 
-            m_EventLogSemaphore.Release();
+                System.IO.File.SetCreationTime( EventLOGFileName, System.DateTime.Now);
+                bRet = true;
+            }
+            finally
+            {
+                m_EventLogSemaphore.Release();
+            }
 
             return bRet;
         }
@@ -586,9 +610,10 @@ namespace TALDAREN.IP
                     if ( this.m_dtEventLOGLastWrite < lastWriteTime)
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(eventLOGlist));
-                        TextReader textReader = new StreamReader( EventLOGFileName);
-                        m_eventLogList = (eventLOGlist)serializer.Deserialize( textReader);
-                        textReader.Close();
+                        using( TextReader textReader = new StreamReader( EventLOGFileName))
+                        {
+                            m_eventLogList = (eventLOGlist)serializer.Deserialize( textReader);
+                        }
 
                         m_eventLogList.Sort();
                 
@@ -610,11 +635,6 @@ namespace TALDAREN.IP
         public IPCountry( string sAppPath)
         {
             m_sAppPath = sAppPath;
-			m_ConnLogSemaphore = new System.Threading.Semaphore( 0, 1);
-			m_ConnLogSemaphore.Release( 1);
-
-			m_EventLogSemaphore = new System.Threading.Semaphore( 0, 1);
-			m_EventLogSemaphore.Release( 1);
 
 			m_WhiteListIPList = new whiteListIPList();
 			m_BlackListIPList = new blackListIPList();
@@ -745,6 +765,7 @@ namespace TALDAREN.IP
         public void FlushConnectionLog()
         {
             UpdateConnectionLog();
+            BackupCurrentLog();
             CreateDefaultConnLogFile();
         }
         
@@ -761,10 +782,10 @@ namespace TALDAREN.IP
 			try
 			{
 				XmlSerializer serializer = new XmlSerializer( typeof(connectionLogList));
-				TextWriter textWriter = new StreamWriter( this.ConnLogFileName);
-
-				serializer.Serialize( textWriter, m_connectionLogList);
-				textWriter.Close();
+				using( TextWriter textWriter = new StreamWriter( this.ConnLogFileName))
+				{
+					serializer.Serialize( textWriter, m_connectionLogList);
+				}
 			}
 			catch( Exception e)
 			{
@@ -784,10 +805,10 @@ namespace TALDAREN.IP
 			try
 			{
 				XmlSerializer serializer = new XmlSerializer( typeof(eventLOGlist));
-				TextWriter textWriter = new StreamWriter( this.EventLOGFileName);
-
-				serializer.Serialize( textWriter, m_eventLogList);
-				textWriter.Close();
+				using( TextWriter textWriter = new StreamWriter( this.EventLOGFileName))
+				{
+					serializer.Serialize( textWriter, m_eventLogList);
+				}
 			}
 			catch( Exception e)
 			{
@@ -845,6 +866,7 @@ namespace TALDAREN.IP
             CountryIP countryIP = null;
 
             LoadLists();
+            m_ConnLogSemaphore.WaitOne();
 
             ExceptionIP eip = m_WhiteListIPList.Find( lIPAddress);
             if ( eip == null)
@@ -898,6 +920,7 @@ namespace TALDAREN.IP
                 }
             }
 
+            m_ConnLogSemaphore.Release();
             return bRet;
         }
 

@@ -739,7 +739,10 @@ namespace TALDAREN.XEFilterMan
                 sCurrSingleFromIP = m_sCurrentWL_FromIP_range;
             }
 
-            m_bWhiteListPageChanged = true;
+            if (iIPtype == IPTYPE.IP_WL_RANGE)
+            {
+                m_bWhiteListPageChanged = true;
+            }
             try
             {
                 lIPFrom = IPConvert.DottedIPStringToLong(sFromDotted);

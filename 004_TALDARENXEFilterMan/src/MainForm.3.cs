@@ -77,7 +77,7 @@ namespace TALDAREN.XEFilterMan
             string sPath = m_IPCountry.WhiteListIPFileName;
 
             System.IO.FileStream fs = new System.IO.FileStream(sPath, System.IO.FileMode.Create);
-            XmlTextWriter w = new XmlTextWriter(fs, System.Text.Encoding.ASCII);
+            XmlTextWriter w = new XmlTextWriter(fs, System.Text.Encoding.UTF8);
             whiteListDS.WriteXml(w);
             w.Close();
         }
@@ -101,6 +101,7 @@ namespace TALDAREN.XEFilterMan
             {
                 m_bWhiteListPageChanged = true;
                 ClearSingleIP_WLfields();
+                ClearRangeIP_WLfields();
                 SortWLDataGridViews();
             }
         }
@@ -333,11 +334,18 @@ namespace TALDAREN.XEFilterMan
         {
             if( m_bOptionsPageChanged )
             {
+                uint uResponseCode;
+                if (!UInt32.TryParse(m_txtBoxResponseCode.Text, out uResponseCode))
+                {
+                    GiveErrorMsg(String.Format("The response code [{0}] must be a number.", m_txtBoxResponseCode.Text));
+                    return;
+                }
+
                 //  Save the Response Message after "OK" or "Apply" clicked.
                 m_xefConfig.SMTPResponse = m_txtBoxResponse.Text;
 
                 // Save the response code too.
-                m_xefConfig.SMTPResponseCODE = System.Convert.ToUInt32(m_txtBoxResponseCode.Text);
+                m_xefConfig.SMTPResponseCODE = uResponseCode;
 
                 m_xefConfig.RefreshInterval = (int)(m_udRefreshInterval.Value * 60);
 

@@ -693,7 +693,7 @@ namespace TALDAREN.XEFilterMan
         {
             string strXMLPath = m_IPCountry.BlackListIPFileName;
             System.IO.FileStream objStreamWriter = new System.IO.FileStream(strXMLPath, System.IO.FileMode.Create);
-            System.Xml.XmlTextWriter objXMLWriter = new System.Xml.XmlTextWriter(objStreamWriter, System.Text.Encoding.ASCII);
+            System.Xml.XmlTextWriter objXMLWriter = new System.Xml.XmlTextWriter(objStreamWriter, System.Text.Encoding.UTF8);
             blackListDS.WriteXml(objXMLWriter);
             objXMLWriter.Close();
         }

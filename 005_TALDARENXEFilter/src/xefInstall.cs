@@ -77,13 +77,14 @@ namespace TALDAREN.XEFilter
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(sUrl + "?em=" + Uri.EscapeDataString(sEmail));
                 request.Credentials = CredentialCache.DefaultCredentials;
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    Stream ReceiveStream = response.GetResponseStream();
+                    StreamReader readStream = new StreamReader(ReceiveStream, System.Text.Encoding.UTF8);
+                    sReturnString = readStream.ReadToEnd();
 
-                Stream ReceiveStream = response.GetResponseStream();
-                StreamReader readStream = new StreamReader(ReceiveStream, System.Text.Encoding.UTF8);
-                sReturnString = readStream.ReadToEnd();
-
-                readStream.Close();
+                    readStream.Close();
+                }
             }
             catch (Exception) { /* DONT THROW */ }
 

@@ -69,7 +69,7 @@ namespace TALDAREN.Controls
 			catch( Exception e )
 			{
 				TALDARENDebug.TraceString( "LoadConfigURL: " + e.Message );
-				if( File.Exists( sLocalCacheFilePath ) )
+				if( sText == null && File.Exists( sLocalCacheFilePath ) )
 				{
 					sText	= File.ReadAllText( sLocalCacheFilePath );
 				}

@@ -121,7 +121,7 @@ namespace TALDAREN.Utils
             {
                 if (!(sDir == ""))
                 {
-                    sRegexDirs  += sDir;
+                    sRegexDirs  += Regex.Escape(sDir);
                     sRegexDirs  += "|";
                 }
             }

@@ -34,37 +34,39 @@ namespace TALDAREN.Utils
 
 			try
 			{
-				MailMessage	message	        = new MailMessage();
-
-				message.From			= new MailAddress( sFrom );
-				message.To.Add( new MailAddress( sTo ));
-				
-				if( sCc != null && sCc != "" )
+				using( MailMessage	message	        = new MailMessage() )
+				using( message.Attachments )		// closes the attachment files
 				{
-					message.CC.Add( new MailAddress( sCc ));
-				}
-
-				message.Subject			= sSubject;
-				message.Body			= sBody;
-
-				string[]	asAttachments	= sAttachments.Split( "|".ToCharArray() );
+					message.From			= new MailAddress( sFrom );
+					message.To.Add( new MailAddress( sTo ));
 				
-				foreach( string sFilePath in asAttachments )
-				{
-					// check files existence
-					if( File.Exists( sFilePath ))
+					if( sCc != null && sCc != "" )
 					{
-						// Create  the file attachment for this e-mail message.
-						Attachment  data = new Attachment( sFilePath );
-
-						// Add the file attachment to this e-mail message.
-						message.Attachments.Add( data );
+						message.CC.Add( new MailAddress( sCc ));
 					}
-				}
 
-				SmtpClient smtp	= new SmtpClient();
-				smtp.Credentials = CredentialCache.DefaultNetworkCredentials;
-				smtp.Send( message );
+					message.Subject			= sSubject;
+					message.Body			= sBody;
+
+					string[]	asAttachments	= sAttachments.Split( "|".ToCharArray() );
+				
+					foreach( string sFilePath in asAttachments )
+					{
+						// check files existence
+						if( File.Exists( sFilePath ))
+						{
+							// Create  the file attachment for this e-mail message.
+							Attachment  data = new Attachment( sFilePath );
+
+							// Add the file attachment to this e-mail message.
+							message.Attachments.Add( data );
+						}
+					}
+
+					SmtpClient smtp	= new SmtpClient();
+					smtp.Credentials = CredentialCache.DefaultNetworkCredentials;
+					smtp.Send( message );
+				}
 			}
 			catch (Exception ex)
 			{

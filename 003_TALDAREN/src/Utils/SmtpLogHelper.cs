@@ -136,7 +136,7 @@ namespace TALDAREN.Utils
             bool    bProcessing     = true;
             if (String.Compare(sLine, 0, "#Fields:", 0, 8, true)    == 0)
             {
-                ProcessFieldsInfo(sLine,true);
+                bProcessing = ProcessFieldsInfo(sLine,true);
                 m_bDefLineEncountered   = true;                             // we can start with data lines
             }
             else if (String.Compare(sLine, 0, "#Software:", 0, 10, true)== 0)
@@ -173,6 +173,7 @@ namespace TALDAREN.Utils
                     // (that is, not all the fields on this line were received)
                     // onto the current field
                     sCurrRawFld            += sCurrLine;
+                    sFldsArr[iLastField]    = sCurrRawFld;
                 }
                 else
                 {
@@ -219,6 +220,7 @@ namespace TALDAREN.Utils
             // trans-code the raw fields into a target fields array
             string[]        sTargetFieldsArr       = new string[m_iNumTargetFields];
             int             iNumRawFields           = sRawFieldsArr.GetLength(0);
+            m_iStatus                               = SLOG_SUCCESS;
 
             for (int ii = 0; ii < m_iNumTargetFields; ii++)
             {
@@ -230,7 +232,6 @@ namespace TALDAREN.Utils
                 else if (m_iTargetFieldPosArr[ii] < iNumRawFields)
                 {
                     sTargetFieldsArr[ii]    = sRawFieldsArr[m_iTargetFieldPosArr[ii]];
-                    m_iStatus               = SLOG_SUCCESS;
                 }
                 else
                 {
@@ -294,7 +295,7 @@ namespace TALDAREN.Utils
             {
             case '#':
 		        // Process comment lines
-                ProcessCommentLine(sWork);
+                bProcessingOk = ProcessCommentLine(sWork);
 		        break;
 
             default:
@@ -338,6 +339,10 @@ namespace TALDAREN.Utils
             catch (Exception e)
             {
                 m_sStatus               = String.Format("Failed to load {0} ({1})",sPath, e.Message);
+                if (m_SR != null)
+                {
+                    m_SR.Close();
+                }
                 throw;
             }
             return(iNumCols);

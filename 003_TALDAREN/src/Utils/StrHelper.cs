@@ -27,7 +27,7 @@ namespace TALDAREN.Utils
                 }
             }
             string  sSub= sStr.Substring(0,iCutOff);
-            iNdx        = Convert.ToInt32(sSub);
+            iNdx        = (sSub == "") ? 0 : Convert.ToInt32(sSub);
             return(iNdx);
         }
     }

@@ -57,7 +57,7 @@ namespace TALDAREN.Utils
 			{
 				for( int i=0; i<iLength; i++ )
 				{
-					string[]	NVArr	= Lines[i].Split( "=".ToCharArray() );
+					string[]	NVArr	= Lines[i].Split( "=".ToCharArray(), 2 );
 
 					if( NVArr.GetLength( 0 ) == 2 )
 					{
@@ -105,19 +105,20 @@ namespace TALDAREN.Utils
 
 				try
 				{
-					WebResponse     Response = WebReq.GetResponse();
-
-					if( Response is HttpWebResponse )
+					using( WebResponse     Response = WebReq.GetResponse() )
 					{
-						DateTime	LastMod			= ((HttpWebResponse)Response).LastModified;
+						if( Response is HttpWebResponse )
+						{
+							DateTime	LastMod			= ((HttpWebResponse)Response).LastModified;
+						}
+
+						Stream  Stream      = Response.GetResponseStream ();
+						StreamReader    SR  = new StreamReader( Stream, Encoding.ASCII );
+
+						RespHTML    = SR.ReadToEnd();
+
+						Response.Close();
 					}
-
-					Stream  Stream      = Response.GetResponseStream ();
-					StreamReader    SR  = new StreamReader( Stream, Encoding.ASCII );
-
-					RespHTML    = SR.ReadToEnd();
-
-					Response.Close();
 				}
 				catch
 				{
@@ -150,7 +151,7 @@ namespace TALDAREN.Utils
 			int			iLen0		= sCurrent.GetLength( 0 );
 			int			iLen1		= sTarget.GetLength( 0 );
 
-			if( iLen0 > iLen1 )
+			if( iLen0 < iLen1 )
 			{
 				iLen0	= iLen1;
 			}

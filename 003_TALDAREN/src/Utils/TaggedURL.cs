@@ -113,7 +113,7 @@ namespace TALDAREN.Utils
 				{
 					try
 					{
-						DateTimeFormatInfo	DateInfo	= new DateTimeFormatInfo();
+						DateTimeFormatInfo	DateInfo	= DateTimeFormatInfo.CurrentInfo;
 						m_sTag			= m_sTag.Replace( "/", DateInfo.DateSeparator );
 						m_Date			= Convert.ToDateTime( m_sTag );
 					}

@@ -90,7 +90,7 @@ namespace TALDAREN.Utils
 							{
 								if( Reader.IsEmptyElement )
 								{
-									Info[i]     = Reader.ReadElementString();
+									Info[i]     = "";
 								}
 								else
 								{
@@ -276,7 +276,7 @@ namespace TALDAREN.Utils
 							Value   += sDelim;
 						}
 
-						Value   = Value.TrimEnd( sDelim.ToCharArray() );
+						Value   = Value.Substring( 0, Value.Length - sDelim.Length );
 
 						Info.Add( Value );
 					}
