@@ -109,11 +109,12 @@ namespace XEFilter.Tests
         {
             string sDir = TestData.NewDir();
             IPCountry ipc = new IPCountry(sDir);
-            foreach (string sLog in new string[] { "connectionLOG.xml", "eventLOG.xml" })
+            string[] asLogs = { "connectionLOG.xml", "eventLOG.xml" };
+            foreach (string sLog in asLogs)
                 Directory.CreateDirectory(Path.Combine(sDir, sLog));
             Assert.ThrowsAny<Exception>(() => ipc.CreateDefaultConnLogFile());
             Assert.ThrowsAny<Exception>(() => ipc.CreateDefaultEventLogFile());
-            foreach (string sLog in new string[] { "connectionLOG.xml", "eventLOG.xml" })
+            foreach (string sLog in asLogs)
                 Directory.Delete(Path.Combine(sDir, sLog));
             Assert.True(Task.Run(() => { ipc.UpdateConnectionLog(); ipc.SaveEventLOG(); }).Wait(10000));
 
