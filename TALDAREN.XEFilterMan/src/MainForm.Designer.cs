@@ -2068,7 +2068,7 @@ namespace TALDAREN.XEFilterMan
             this.m_FileWatcher.Filter = "*.xml";
             this.m_FileWatcher.NotifyFilter = System.IO.NotifyFilters.LastWrite;
             this.m_FileWatcher.SynchronizingObject = this;
-            this.m_FileWatcher.Changed += new System.IO.FileSystemEventHandler(this.XMLFileName);
+            this.m_FileWatcher.Changed += new System.IO.FileSystemEventHandler(this.m_FileWatcher_Changed);
             // 
             // pnlInfoBand
             // 

@@ -377,7 +377,7 @@ namespace TALDAREN.XEFilterMan
             m_IPCountry.SignalLogRefresh();
         }
 
-        private void XMLFileName(object sender, FileSystemEventArgs e)
+        private void m_FileWatcher_Changed(object sender, FileSystemEventArgs e)
         {
             if (string.Compare(e.Name, "connectionLog.xml", true) == 0)
             {
