@@ -187,14 +187,14 @@ namespace TALDAREN.Sinks
 
             if( bGotLock )
             {
-                if( string.Compare( e.Name, "reset.sig", true ) == 0 )
+                if( string.Compare( e.Name, IPCountry.RESETSIGNAL_FNAME, true ) == 0 )
                 {
                     m_IPCountry.FlushConnectionLog();
                     m_IPCountry.RemoveLogResetSignalFile();
                     TALDARENDebug.TraceString( "reset.sig handled" );
                 }
 
-                if( string.Compare( e.Name, "refresh.sig", true ) == 0 )
+                if( string.Compare( e.Name, IPCountry.REFRESHSIGNAL_FNAME, true ) == 0 )
                 {
                     m_IPCountry.UpdateConnectionLog();
                     m_IPCountry.RemoveLogRefreshSignalFile();

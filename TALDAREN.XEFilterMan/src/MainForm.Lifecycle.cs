@@ -407,7 +407,7 @@ namespace TALDAREN.XEFilterMan
             try
             {
                 TALDARENVersionInfo info = SponsorWdw.m_TALDARENVerInfo;
-                if (info.m_iStatus == 0)
+                if (info.m_iStatus == TALDARENVersionInfo.CMSVER_SUCCESS)
                 {
                     String sCurVer = FileHelper.GetVersionString(BuildPath(XEFMAN_EXE_FNAME));
                     if (info.IsNewerThan(sCurVer) && ((null != info.m_sDownloadURL) && (info.m_sDownloadURL != "")) && DTHelper.IsEarlierThanToday(m_xefConfig.LastVerCheckDisplayed))
@@ -492,7 +492,7 @@ namespace TALDAREN.XEFilterMan
         public void PerformInitialChecks()
         {
             TALDARENVersionInfo info = SponsorWdw.m_TALDARENVerInfo;
-            if (info.m_iStatus == 0)
+            if (info.m_iStatus == TALDARENVersionInfo.CMSVER_SUCCESS)
             {
                 // if a new version of the app exists - ask the user to download it
                 // and exit this form

@@ -35,9 +35,9 @@ namespace TALDAREN.XEFilterMan
         private void FillWhiteListDatasets()
         {
             string sPath = AppPath;
-            string sSchemaFilename = "whitelist.xml".Replace(".xml", ".xsd");
+            string sSchemaFilename = IPCountry.WHITELIST_IP_FNAME.Replace(".xml", ".xsd");
             string sSchemaFilePath = String.Format("{0}\\{1}", sPath, sSchemaFilename);
-            string sDataFilePath = String.Format("{0}\\{1}", sPath, "whitelist.xml");
+            string sDataFilePath = String.Format("{0}\\{1}", sPath, IPCountry.WHITELIST_IP_FNAME);
 
             whiteListDS.ReadXmlSchema(sSchemaFilePath);
             // ReadXml :

@@ -379,7 +379,7 @@ namespace TALDAREN.XEFilterMan
 
         private void m_FileWatcher_Changed(object sender, FileSystemEventArgs e)
         {
-            if (string.Compare(e.Name, "connectionLog.xml", true) == 0)
+            if (string.Compare(e.Name, IPCountry.CONNLOG_FNAME, true) == 0)
             {
                 if (m_iSkip == 0)
                 {
@@ -651,9 +651,9 @@ namespace TALDAREN.XEFilterMan
         private void FillBlackListDatasets()
         {
             string sCurrDir = AppPath;
-            string strXSDPath = "blacklist.xml".Replace(".xml", ".xsd");
+            string strXSDPath = IPCountry.BLACKLIST_IP_FNAME.Replace(".xml", ".xsd");
             strXSDPath = string.Format("{0}\\{1}", sCurrDir, strXSDPath);
-            string strXMLPath = string.Format("{0}\\{1}", sCurrDir, "blacklist.xml");
+            string strXMLPath = string.Format("{0}\\{1}", sCurrDir, IPCountry.BLACKLIST_IP_FNAME);
 
             // Fill the blackListDS
             blackListDS.ReadXmlSchema(strXSDPath);

@@ -98,7 +98,7 @@ namespace TALDAREN.Utils
             }
 
             // establish the field positions in each log line
-            m_iFieldStatus          = 0;                        // reset status
+            m_iFieldStatus          = SLOG_SUCCESS;             // reset status
             string  sWork           = sLine.TrimEnd(new char[0]);
             if (string.Compare(sWork.Substring(0,8), "#Fields:",true)==0)
             {        
