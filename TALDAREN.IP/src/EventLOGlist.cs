@@ -91,9 +91,8 @@ namespace TALDAREN.IP
 			set
 			{
 				if (value == null) return;
-				EventItem[] itemArray = (EventItem[]) value;
 				m_eventLogList.Clear();
-				foreach (EventItem newItem in itemArray)
+				foreach (EventItem newItem in value)
 					m_eventLogList.Add(newItem);
 			}
 		}

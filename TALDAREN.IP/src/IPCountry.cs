@@ -284,9 +284,8 @@ namespace TALDAREN.IP
                     bRet = true;
                 }
             }
-            catch( Exception e)
+            catch( Exception)
             {
-                string sMsg = e.Message;
                 bRet = false;
             }
             return bRet;
@@ -333,9 +332,8 @@ namespace TALDAREN.IP
                     bRet = true;
                 }
             }
-            catch( Exception e)
+            catch( Exception)
             {
-                string sMsg = e.Message;
                 bRet = false;
             }
             return bRet;

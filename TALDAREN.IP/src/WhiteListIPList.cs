@@ -29,9 +29,8 @@ namespace TALDAREN.IP
 			set
 			{
 				if (value == null) return;
-				ExceptionIP[] itemArray = (ExceptionIP[]) value;
 				m_WhiteListIPList.Clear();
-				foreach (ExceptionIP newItem in itemArray)
+				foreach (ExceptionIP newItem in value)
 					m_WhiteListIPList.Add(newItem);
 			}
 		}

@@ -1,8 +1,8 @@
 namespace TALDAREN.IP
 {
-    using global::System;
+    using System;
 
-    using global::System.Collections;
+    using System.Collections;
 
     using System.Xml.Serialization;
 
@@ -33,9 +33,8 @@ namespace TALDAREN.IP
 				{
 					return;
 				}
-				CountryItem[] aCountryItems = value;
 				m_bannedCCList.Clear();
-				foreach(CountryItem aCountryItem in aCountryItems)
+				foreach(CountryItem aCountryItem in value)
 				{
 					m_bannedCCList.Add(aCountryItem);
 				}

@@ -44,9 +44,8 @@ namespace TALDAREN.IP
 				{
 					return;
 				}
-				LogItem[] aLogItems = value;
 				m_connectionLogList.Clear();
-				foreach(LogItem aLogItem in aLogItems)
+				foreach(LogItem aLogItem in value)
 				{
 					m_connectionLogList.Add(aLogItem);
 				}

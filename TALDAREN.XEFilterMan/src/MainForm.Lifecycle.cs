@@ -23,8 +23,8 @@ namespace TALDAREN.XEFilterMan
             DataRow row = (DataRow)dgvBlackListSingleIP.Rows[iRowIndex].Tag;
             if (row != null)
             {
-                String sDottedIP = IPConvert.LongToDottedIPString((long)(Convert.ToUInt32((String)row["fr"])));
-                ((Control)m_txtBoxBL_SingleIP).Text = sDottedIP;
+                String sDottedIP = IPConvert.LongToDottedIPString(Convert.ToUInt32((String)row["fr"]));
+                m_txtBoxBL_SingleIP.Text = sDottedIP;
                 m_txtBoxBL_SingleComment.Text = (String)row["rem"];
                 m_sCurrentBL_FromIP_single = sDottedIP;
             }
@@ -44,8 +44,8 @@ namespace TALDAREN.XEFilterMan
 
         private void ClearRangeIP_BLfields()
         {
-            ((Control)m_txtBoxBL_RangeFR).ResetText();
-            ((Control)m_txtBoxBL_RangeTO).ResetText();
+            m_txtBoxBL_RangeFR.ResetText();
+            m_txtBoxBL_RangeTO.ResetText();
             m_txtBoxBL_RangeREM.Text = String.Empty;
         } // ClearRangeIP
 
@@ -84,8 +84,8 @@ namespace TALDAREN.XEFilterMan
 
         private void toolStripBtnBLRangeADD_Click(object sender, EventArgs e)
         {
-            String sFROM = ((Control)m_txtBoxBL_RangeFR).Text.Replace(" ", null);
-            String sTO = ((Control)m_txtBoxBL_RangeTO).Text.Replace(" ", null);
+            String sFROM = m_txtBoxBL_RangeFR.Text.Replace(" ", null);
+            String sTO = m_txtBoxBL_RangeTO.Text.Replace(" ", null);
             String sREM = m_txtBoxBL_RangeREM.Text;
             if ((sFROM != "...") && (sTO != "..."))
             {
@@ -100,8 +100,8 @@ namespace TALDAREN.XEFilterMan
 
         private void toolStripBtnBLRangeMOD_Click(object sender, EventArgs e)
         {
-            String sFROM = ((Control)m_txtBoxBL_RangeFR).Text.Replace(" ", null);
-            String sTO = ((Control)m_txtBoxBL_RangeTO).Text.Replace(" ", null);
+            String sFROM = m_txtBoxBL_RangeFR.Text.Replace(" ", null);
+            String sTO = m_txtBoxBL_RangeTO.Text.Replace(" ", null);
             String sREM = m_txtBoxBL_RangeREM.Text;
             if ((sFROM != "...") && (sTO != "..."))
             {
@@ -120,10 +120,10 @@ namespace TALDAREN.XEFilterMan
             DataRow row = (DataRow)dgvBlackListRangeIP.Rows[iRowIndex].Tag;
             if (row != null)
             {
-                String sDottedIPfrom = IPConvert.LongToDottedIPString((long)(Convert.ToUInt32((String)row["fr"])));
-                String sDottedIPto = IPConvert.LongToDottedIPString((long)(Convert.ToUInt32((String)row["to"])));
-                ((Control)m_txtBoxBL_RangeFR).Text = sDottedIPfrom;
-                ((Control)m_txtBoxBL_RangeTO).Text = sDottedIPto;
+                String sDottedIPfrom = IPConvert.LongToDottedIPString(Convert.ToUInt32((String)row["fr"]));
+                String sDottedIPto = IPConvert.LongToDottedIPString(Convert.ToUInt32((String)row["to"]));
+                m_txtBoxBL_RangeFR.Text = sDottedIPfrom;
+                m_txtBoxBL_RangeTO.Text = sDottedIPto;
                 m_txtBoxBL_RangeREM.Text = (String)row["rem"];
                 m_sCurrentBL_FromIP_range = sDottedIPfrom;
             }
@@ -447,14 +447,14 @@ namespace TALDAREN.XEFilterMan
                     Result = MessageBox.Show(sText, XEFMAN_MSGBOX_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (Result == DialogResult.Yes)
                     {
-                        WindowsHelper.ShowHelpURL(((TaggedURL)info.m_NewsURLs[iURLindex]).m_sURL);
+                        WindowsHelper.ShowHelpURL(info.m_NewsURLs[iURLindex].m_sURL);
                         WindowState = FormWindowState.Minimized;
                     }
                     else
                     {
                         WindowState = FormWindowState.Normal;
                     }
-                    m_xefConfig.LastAnnounceDate = ((TaggedURL)info.m_NewsURLs[iURLindex]).m_sTag;
+                    m_xefConfig.LastAnnounceDate = info.m_NewsURLs[iURLindex].m_sTag;
                     m_xefConfig.LastAnnounceDisplayed = DateTime.Now.ToString();
                     m_xefConfig.SaveChanges();
                     bAnnouncement = true;
@@ -474,8 +474,8 @@ namespace TALDAREN.XEFilterMan
                     Result = MessageBox.Show(sText, XEFMAN_MSGBOX_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (Result == DialogResult.Yes)
                     {
-                        m_xefConfig.LastIP2CDate = ((TaggedURL)info.m_IP2CURL).m_sTag;
-                        WindowsHelper.ShowHelpURL(((TaggedURL)info.m_IP2CURL).m_sURL);
+                        m_xefConfig.LastIP2CDate = info.m_IP2CURL.m_sTag;
+                        WindowsHelper.ShowHelpURL(info.m_IP2CURL.m_sURL);
                         WindowState = FormWindowState.Minimized;
                     }
                     else
@@ -704,7 +704,7 @@ namespace TALDAREN.XEFilterMan
                     row["rem"] = sRemark;
                     dtIP.Rows.Add(row);
                     dtIP.AcceptChanges();
-                    iIndex = dgvIP.Rows.Add((Object)sFromDotted, (Object)sRemark);
+                    iIndex = dgvIP.Rows.Add(sFromDotted, sRemark);
                     dgvIP.Rows[iIndex].Tag = row;
                 }
             }
@@ -809,7 +809,7 @@ namespace TALDAREN.XEFilterMan
                     row["rem"] = sRemark;
                     dtIP.Rows.Add(row);
                     dtIP.AcceptChanges();
-                    iIndex = dgvIP.Rows.Add((Object)sFromDotted, (Object)sToDotted, (Object)sRemark);
+                    iIndex = dgvIP.Rows.Add(sFromDotted, sToDotted, sRemark);
                     dgvIP.Rows[iIndex].Tag = row;
                 }
             }

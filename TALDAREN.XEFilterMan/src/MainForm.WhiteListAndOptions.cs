@@ -130,7 +130,7 @@ namespace TALDAREN.XEFilterMan
         {
             bool bSuccess = false;
 
-            bSuccess = AddSingleIP(MainForm.IPTYPE.IP_WL_SINGLE, dgvSingleIP, dtWhiteList, sFromDotted, sRemark, bModify);
+            bSuccess = AddSingleIP(IPTYPE.IP_WL_SINGLE, dgvSingleIP, dtWhiteList, sFromDotted, sRemark, bModify);
 
             if (bSuccess)
             {
@@ -229,7 +229,7 @@ namespace TALDAREN.XEFilterMan
         {
             bool bSuccess = false;
 
-            bSuccess = AddRangeIP(MainForm.IPTYPE.IP_WL_RANGE, dgvRangeIP, dtWhiteList, sFromDotted, sToDotted, sRemark, bModify);
+            bSuccess = AddRangeIP(IPTYPE.IP_WL_RANGE, dgvRangeIP, dtWhiteList, sFromDotted, sToDotted, sRemark, bModify);
 
             if (bSuccess)
             {

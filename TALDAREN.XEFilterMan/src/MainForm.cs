@@ -565,7 +565,6 @@ namespace TALDAREN.XEFilterMan
                     for (int i = 0; i < iCount; i++)
                     {
                         DataRow dr1 = (DataRow)dgvSource.SelectedRows[i].Tag;
-                        DataGridViewRow vr = dgvSource.SelectedRows[i];
                         DataRow dr2 = dtDest.NewRow();
                         dr2["cs"] = dr1["cs"];
                         dr2["cl"] = dr1["cl"];
@@ -667,14 +666,14 @@ namespace TALDAREN.XEFilterMan
 
                 if ((string)dr["to"] == "0")
                 {
-                    sFromDotted = IPConvert.LongToDottedIPString((long)Convert.ToUInt32(dr["fr"]));
+                    sFromDotted = IPConvert.LongToDottedIPString(Convert.ToUInt32(dr["fr"]));
                     iIdx = this.dgvBlackListSingleIP.Rows.Add(sFromDotted, (string)dr["rem"]);
                     dgvBlackListSingleIP.Rows[iIdx].Tag = dr;
                 }
                 else
                 {
-                    sFromDotted = IPConvert.LongToDottedIPString((long)Convert.ToUInt32(dr["fr"]));
-                    sToDotted = IPConvert.LongToDottedIPString((long)Convert.ToUInt32(dr["to"]));
+                    sFromDotted = IPConvert.LongToDottedIPString(Convert.ToUInt32(dr["fr"]));
+                    sToDotted = IPConvert.LongToDottedIPString(Convert.ToUInt32(dr["to"]));
                     iIdx = this.dgvBlackListRangeIP.Rows.Add(sFromDotted, sToDotted, (string)dr["rem"]);
                     dgvBlackListRangeIP.Rows[iIdx].Tag = dr;
                 }

@@ -12,7 +12,7 @@ namespace TALDAREN.Utils
 		{
 			IPComparer Comparer = new IPComparer( bDescending );
 
-			Sort( (IComparer)Comparer );
+			Sort( Comparer );
 		}
 
 

@@ -70,7 +70,7 @@ namespace TALDAREN.Utils
 			}
 			catch (Exception ex)
 			{
-				string  s = String.Format( "ERROR: {0}", ex.Message.ToString() );
+				string  s = String.Format( "ERROR: {0}", ex.Message );
 
 				m_sError		= s;
 				Exception	ie	= ex.InnerException;

@@ -263,7 +263,7 @@ namespace TALDAREN.Utils
 							{
 								while( Reader.ReadAttributeValue() )
 								{
-									Attrib   = Reader.Value.ToString();
+									Attrib   = Reader.Value;
 								}
 
 								Value   += Attrib;
